@@ -225,17 +225,17 @@ namespace RenbeliaDebugView
                     {
                         // Colours repeat every four series; the last argument 3 is passed
                         // identically for every mode.
-                        case 0: simpleChart1.addPlot(new DrateDex.Helper.ChiChart_Plot(Names[i], defaultColors[i % defaultColors.Length], tList.ToArray(), DrateDex.Helper.ChiChart_LineStyle.solid, DrateDex.Helper.ChiChart_PointStyle.none, 3));
+                        case 0: simpleChart1.addPlot(new DrateDex.Helper.ChiChart_Plot(Names[i], defaultColors[i % defaultColors.Length], tList.ToArray(), DrateDex.Helper.ChiChart_LineStyle.Line, DrateDex.Helper.ChiChart_PointStyle.None, 3));
                             break;
-                        case 1: simpleChart1.addPlot(new DrateDex.Helper.ChiChart_Plot(Names[i], defaultColors[i % defaultColors.Length], tList.ToArray(), DrateDex.Helper.ChiChart_LineStyle.solid, DrateDex.Helper.ChiChart_PointStyle.circle, 3));
+                        case 1: simpleChart1.addPlot(new DrateDex.Helper.ChiChart_Plot(Names[i], defaultColors[i % defaultColors.Length], tList.ToArray(), DrateDex.Helper.ChiChart_LineStyle.Line, DrateDex.Helper.ChiChart_PointStyle.Circle, 3));
                             break;
-                        case 2: simpleChart1.addPlot(new DrateDex.Helper.ChiChart_Plot(Names[i], defaultColors[i % defaultColors.Length], tList.ToArray(), DrateDex.Helper.ChiChart_LineStyle.dash, DrateDex.Helper.ChiChart_PointStyle.none, 3));
+                        case 2: simpleChart1.addPlot(new DrateDex.Helper.ChiChart_Plot(Names[i], defaultColors[i % defaultColors.Length], tList.ToArray(), DrateDex.Helper.ChiChart_LineStyle.Dash, DrateDex.Helper.ChiChart_PointStyle.None, 3));
                             break;
-                        case 3: simpleChart1.addPlot(new DrateDex.Helper.ChiChart_Plot(Names[i], defaultColors[i % defaultColors.Length], tList.ToArray(), DrateDex.Helper.ChiChart_LineStyle.dash, DrateDex.Helper.ChiChart_PointStyle.circle, 3));
+                        case 3: simpleChart1.addPlot(new DrateDex.Helper.ChiChart_Plot(Names[i], defaultColors[i % defaultColors.Length], tList.ToArray(), DrateDex.Helper.ChiChart_LineStyle.Dash, DrateDex.Helper.ChiChart_PointStyle.Circle, 3));
                             break;
-                        case 4: simpleChart1.addPlot(new DrateDex.Helper.ChiChart_Plot(Names[i], defaultColors[i % defaultColors.Length], tList.ToArray(), DrateDex.Helper.ChiChart_LineStyle.none, DrateDex.Helper.ChiChart_PointStyle.circle, 3));
+                        case 4: simpleChart1.addPlot(new DrateDex.Helper.ChiChart_Plot(Names[i], defaultColors[i % defaultColors.Length], tList.ToArray(), DrateDex.Helper.ChiChart_LineStyle.None, DrateDex.Helper.ChiChart_PointStyle.Circle, 3));
                             break;
-                        default: simpleChart1.addPlot(new DrateDex.Helper.ChiChart_Plot(Names[i], defaultColors[i % defaultColors.Length], tList.ToArray(), DrateDex.Helper.ChiChart_LineStyle.solid, DrateDex.Helper.ChiChart_PointStyle.none, 3));
+                        default: simpleChart1.addPlot(new DrateDex.Helper.ChiChart_Plot(Names[i], defaultColors[i % defaultColors.Length], tList.ToArray(), DrateDex.Helper.ChiChart_LineStyle.Line, DrateDex.Helper.ChiChart_PointStyle.None, 3));
                             break;
                     }
                 }

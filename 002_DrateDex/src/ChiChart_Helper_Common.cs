@@ -96,7 +96,8 @@ namespace DrateDex {
 		public enum ChiChart_LineStyle {
 			None,
 			Line,
-			LineDown
+			LineDown,
+			Dash
 		}
 		
 		public enum ChiChart_PointStyle {

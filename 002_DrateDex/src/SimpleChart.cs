@@ -1219,7 +1219,7 @@ namespace DrateDex
             {
                 if (m_dataPlotsNum > 0)
                 {
-                    if (m_ViewMode == ViewMode.Plot)
+                    if (m_ViewMode == ViewMode.Line)
                     {
                         for (int j = 0; j < m_dataPlotsNum; j++)
                         {
@@ -1243,6 +1243,10 @@ namespace DrateDex
                             switch (m_plots[j].lineStyle)
                             {
                                 case ChiChart_LineStyle.Line:
+                                case ChiChart_LineStyle.Dash:
+                                    Pen linePen = new Pen(drawColor, width);
+                                    if (m_plots[j].lineStyle == ChiChart_LineStyle.Dash)
+                                        linePen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
 
                                     for (int i = 0; i < data_size - 1; i++)
                                     {
@@ -1293,7 +1297,7 @@ namespace DrateDex
                                             }
 
                                             if (draw)
-                                                gr.DrawLine(new Pen(drawColor, width), new Point(p1x, p1y), new Point(p2x, p2y));
+                                                gr.DrawLine(linePen, new Point(p1x, p1y), new Point(p2x, p2y));
                                         }
                                     }
                                     break;
