@@ -57,10 +57,12 @@ namespace RenbeliaDebugView
                 try
                 {
 
-                    // Probes the current culture: if "23,4" parses, comma is the decimal
-                    // separator; otherwise the separators are swapped so every value is rewritten
-                    // into the form Convert.ToSingle accepts here.
-                    Convert.ToSingle("23,4");   // push some error if not comma based
+                    // Probes the current culture: only if "23,4" parses as 23.4 is comma the
+                    // decimal separator; otherwise (an error, or 234 where comma groups digits)
+                    // the separators are swapped so every value is rewritten into the form
+                    // Convert.ToSingle accepts here.
+                    if (Convert.ToSingle("23,4") != 23.4f)
+                        throw new FormatException();   // push some error if not comma based
                 }
                 catch (Exception)
                 {
