@@ -514,16 +514,17 @@ namespace DrateDex
         }
 
         /// <summary>
-        /// A null list is ignored. Plots are created only when m_plots is null. With an existing
-        /// list, data is copied in only if the counts match. Even when the counts differ,
-        /// m_dataPlotsNum is still set to data.Count, and that can run past m_plots when drawing.
+        /// A null list is ignored. Plots are created when there are none yet (m_plots null or
+        /// empty). With existing plots, data is copied in only if the counts match. Even when the
+        /// counts differ, m_dataPlotsNum is still set to data.Count, and that can run past m_plots
+        /// when drawing.
         /// </summary>
         public void setData(List<PointF[]> data)
         {
             if (data == null)
                 return;
 
-            if (m_plots == null)
+            if (m_plots == null || m_plots.Count == 0)
             {
                 m_plots = new List<ChiChart_Plot>();
                 int i = 0;
