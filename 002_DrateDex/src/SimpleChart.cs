@@ -395,6 +395,7 @@ namespace DrateDex
             }
 
             draw();
+            yAxisBox.Refresh();
         }
 
         public void setXScaleMode(ChiChart_Scale scale)
