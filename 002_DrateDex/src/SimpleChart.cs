@@ -1639,7 +1639,7 @@ namespace DrateDex
         /// <summary>
         /// Dragging with the middle or right button pans the view by the data-space distance the
         /// mouse moved since the last event. With the log scale on, the y shift is a difference of
-        /// Log10 values, but it is added to the linear bounds.
+        /// Log10 values, so both y bounds are multiplied by 10 raised to it.
         /// </summary>
         private void chartArea_MouseMove(object sender, MouseEventArgs e)
         {
@@ -1664,8 +1664,16 @@ namespace DrateDex
 
                 m_xViewMin += x_diff;
                 m_xViewMax += x_diff;
-                m_yViewMin += y_diff;
-                m_yViewMax += y_diff;
+                if (m_yScale_Log)
+                {
+                    m_yViewMin *= Math.Pow(10, y_diff);
+                    m_yViewMax *= Math.Pow(10, y_diff);
+                }
+                else
+                {
+                    m_yViewMin += y_diff;
+                    m_yViewMax += y_diff;
+                }
 
                 m_iMousePos_X = e.X;
                 m_iMousePos_Y = e.Y;
