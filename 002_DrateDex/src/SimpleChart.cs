@@ -716,7 +716,7 @@ namespace DrateDex
 
         private void SimpleChart_Load(object sender, EventArgs e)
         {
-
+            draw();
         }
 
         /// <summary>
