@@ -44,6 +44,16 @@ public class SimpleChartTests
         chart.appendData(new List<PointF> { new PointF(2, 2) });
         Assert.Equal(new List<PointF[]> { B, A }, chart.getData());
 
+        // A wrong setData count changes nothing, and every plot is still fitted and painted.
+        chart.setData(new List<PointF[]> { A, B, A });
+        chart.setData(new List<PointF[]> { A });
+        Assert.Equal(new List<PointF[]> { B, A }, chart.getData());
+        chart.scaleX();
+        chart.scaleY();
+        Assert.True(chart.m_yViewMin < 1 && chart.m_yViewMax > 4);
+        Bitmap bmp = Render(chart);
+        Assert.NotEmpty(Runs(bmp, Color.Blue, Row(chart, bmp, 1.5)));
+
         // A mismatched count of names or colours rebuilds the plots without data.
         chart.setNames(new List<string> { "x", "y", "z" });
         Assert.Equal(new List<PointF[]> { new PointF[0], new PointF[0], new PointF[0] }, chart.getData());

@@ -516,9 +516,8 @@ namespace DrateDex
 
         /// <summary>
         /// A null list is ignored. Plots are created when there are none yet (m_plots null or
-        /// empty). With existing plots, data is copied in only if the counts match. Even when the
-        /// counts differ, m_dataPlotsNum is still set to data.Count, and that can run past m_plots
-        /// when drawing.
+        /// empty). With existing plots, data is copied in only if the counts match; otherwise
+        /// nothing changes. m_dataPlotsNum follows m_plots either way.
         /// </summary>
         public void setData(List<PointF[]> data)
         {
@@ -549,7 +548,7 @@ namespace DrateDex
                 }
             }
             m_dataFilled = true;
-            m_dataPlotsNum = data.Count;
+            m_dataPlotsNum = m_plots.Count;
         }
 
         public List<PointF[]> getData()
