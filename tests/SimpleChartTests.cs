@@ -101,6 +101,11 @@ public class SimpleChartTests
         Assert.Equal(Color.Red.ToArgb(), bmp.GetPixel(Column(chart, bmp, 1), Row(chart, bmp, 15)).ToArgb());
         Assert.Equal(Color.Black.ToArgb(), bmp.GetPixel(Column(chart, bmp, 1.2), Row(chart, bmp, 22)).ToArgb());
         Assert.Empty(Runs(bmp, Color.Blue, Row(chart, bmp, 25)));
+
+        // The legend rebuilt by draw() disposes the old entries.
+        Control entry = Find<FlowLayoutPanel>(chart, "legendPanel").Controls[0];
+        chart.draw();
+        Assert.True(entry.IsDisposed);
     }
 
     static List<double> FitAndWatch(SimpleChart chart, string button)

@@ -780,7 +780,7 @@ namespace DrateDex
         /// <summary>
         /// Applies the layout and colours, then repaints chartArea. A column or row of width or
         /// height 0 hides that part of the layout. The legend is rebuilt from scratch on every
-        /// call.
+        /// call, and the old entries are disposed.
         /// </summary>
         public void draw()
         {
@@ -821,6 +821,8 @@ namespace DrateDex
 
             if (m_bShowLegend)
             {
+                foreach (Control entry in legendPanel.Controls.Cast<Control>().ToArray())
+                    entry.Dispose();
                 legendPanel.Controls.Clear();
                 if (m_dataPlotsNum > 0)
                 {
