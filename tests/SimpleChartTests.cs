@@ -106,6 +106,11 @@ public class SimpleChartTests
         Control entry = Find<FlowLayoutPanel>(chart, "legendPanel").Controls[0];
         chart.draw();
         Assert.True(entry.IsDisposed);
+
+        // A first plot with a single point still draws its bar.
+        chart.setData(new List<PointF[]> { new[] { new PointF(1, 20) }, new PointF[0] });
+        bmp = Render(chart);
+        Assert.Equal(Color.Red.ToArgb(), bmp.GetPixel(Column(chart, bmp, 1), Row(chart, bmp, 15)).ToArgb());
     }
 
     static List<double> FitAndWatch(SimpleChart chart, string button)

@@ -1437,13 +1437,13 @@ namespace DrateDex
                     }
 
                     // Bar mode uses only the first plot. The bar width is 70% of the x gap between
-                    // its first two points, so it needs at least two points.
+                    // its first two points, or of one x unit when it has a single point.
                     if (m_ViewMode == ViewMode.Bar)
                     {
                         int data_size = m_plots[0].m_data.Length;
                         for (int i = 0; i < data_size; i++)
                         {
-                            double bar_width = ((m_plots[0].m_data[1].X - m_plots[0].m_data[0].X) * 0.7);
+                            double bar_width = ((data_size > 1 ? m_plots[0].m_data[1].X - m_plots[0].m_data[0].X : 1) * 0.7);
                             int bw = (int)(bar_width * rect.Width / (m_xViewMax - m_xViewMin));
                             double x = m_plots[0].m_data[i].X;
                             double y = m_plots[0].m_data[i].Y;
