@@ -149,6 +149,10 @@ public class SimpleChartTests
         // With fewer than two distinct y values in view, y stays but the event is raised.
         chart.setXRange(4, 6);
         Assert.Equal(new List<double> { 4, 6, 45, 105 }, FitAndWatch(chart, "butY"));
+
+        // Likewise x stays when every point has the same x.
+        chart.setData(new List<PointF[]> { new[] { new PointF(5, 50) } });
+        Assert.Equal(new List<double> { 4, 6, 45, 105 }, FitAndWatch(chart, "butX"));
     }
 
     [Fact]

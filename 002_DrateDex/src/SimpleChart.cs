@@ -1766,7 +1766,7 @@ namespace DrateDex
 
         /// <summary>
         /// Fits the x view to all points of all plots, plus 10% margin on each side. If every x is
-        /// the same, the margin is 0 and min equals max.
+        /// the same, the view is left unchanged, but the event is still raised.
         /// </summary>
         public void scaleX()
         {
@@ -1800,11 +1800,15 @@ namespace DrateDex
                         }
                     }
 
-                    double boundOff = (xmax - xmin) * 0.1;
-                    m_xViewMax = xmax + boundOff;
-                    m_xViewMin = xmin - boundOff;
+                    if (xmax > xmin)
+                    {
+                        double boundOff = (xmax - xmin) * 0.1;
+                        m_xViewMax = xmax + boundOff;
+                        m_xViewMin = xmin - boundOff;
 
-                    xAxisBox.Refresh();
+                        xAxisBox.Refresh();
+                    }
+
                     if (chartZoomChangedEvent != null)
                         chartZoomChangedEvent(m_xViewMin, m_xViewMax, m_yViewMin, m_yViewMax);
                 }
