@@ -1772,6 +1772,7 @@ namespace DrateDex
         {
             double xmin = 0;
             double xmax = 0;
+            bool first = true;
             if (m_dataFilled)
             {
                 if (m_dataPlotsNum > 0)
@@ -1785,10 +1786,11 @@ namespace DrateDex
                         {
                             double x1 = m_plots[j].m_data[i].X;
                             double y1 = m_plots[j].m_data[i].Y;
-                            if (j == 0 && i == 0)
+                            if (first)
                             {
                                 xmin = x1;
                                 xmax = x1;
+                                first = false;
                             }
                             else
                             {
