@@ -426,18 +426,17 @@ namespace DrateDex
             if (colors == null)
             {
                 List<Color> col = new List<Color>();
-                List<Color> colAll = new List<Color>(); ;
+                List<Color> colAll = new List<Color>();
                 colAll.Add(Color.Blue);
                 colAll.Add(Color.Green);
                 colAll.Add(Color.Red);
                 colAll.Add(Color.Aquamarine);
                 colAll.Add(Color.Violet);
                 colAll.Add(Color.Orange);
-                int num_colAll = colAll.Count;
 
                 for (int i = 0; i < names.Count; i++)
                 {
-                    col.Add(colAll[i % num_colAll]);
+                    col.Add(colAll[i % colAll.Count]);
                 }
 
                 this.setColors(col);
@@ -750,7 +749,7 @@ namespace DrateDex
             lege.Controls.Add(legeBut);
             lege.Controls.Add(nameLabel);
 
-            legeBut.Tag = (object)index;
+            legeBut.Tag = index;
             legeBut.Click += legendColorClick;
 
 
@@ -901,11 +900,11 @@ namespace DrateDex
                     }
 
                     SizeF size = g.MeasureString(text, new Font(FontFamily.GenericMonospace, 10));
-                    g.DrawString(text, new Font(FontFamily.GenericMonospace, 10), new SolidBrush(m_ColorAxis), new PointF(pointToScreenCoords(x, 0).X - size.Width/2, 10));
+                    g.DrawString(text, new Font(FontFamily.GenericMonospace, 10), new SolidBrush(m_ColorAxis), new PointF(x_screen - size.Width/2, 10));
 
                     if (!m_bShowGridVert)
                     {
-                        g.DrawLine(new Pen(m_ColorAxis), new Point(pointToScreenCoords(x, 0).X, 1), new Point(pointToScreenCoords(x, 0).X, 5));
+                        g.DrawLine(new Pen(m_ColorAxis), new Point(x_screen, 1), new Point(x_screen, 5));
                     }
 
 
@@ -937,11 +936,11 @@ namespace DrateDex
             {
                 if (m_ChiChart_xScale.mode == ChiChart_ScaleMode.Number)
                 {
-                    num_markers = (int)width / 50;
+                    num_markers = width / 50;
                 }
                 else
                 {
-                    num_markers = (int)width / 300; // is set to 0 if smaller than 300
+                    num_markers = width / 300; // is set to 0 if smaller than 300
                 }
                 
             }
@@ -999,7 +998,7 @@ namespace DrateDex
             // which makes range_p infinite or negative.
             if (height < 300)
             {
-                num_markers = (int)height / 25;
+                num_markers = height / 25;
             }
 
 
@@ -1022,16 +1021,14 @@ namespace DrateDex
                 // The number of steps per decade is the rounded Log10 of the linear range. For
                 // example, with a range of 1E-06..100 the range is about 100, giving 2 steps per
                 // decade, so markers fall at 10^k and 10^(k+0.5).
-                double num_log_range = (int)Math.Round(Math.Log10(range));
+                double steps_per_decade = (int)Math.Round(Math.Log10(range));
                 double log_upper_bound = (int)(Math.Floor(Math.Log10(m_yViewMax)) + 1);
                 double log_lower_bound = (int)Math.Floor(Math.Log10(m_yViewMin));
-                int log_num_log = (int)(log_upper_bound - log_lower_bound + 1);
+                int num_decades = (int)(log_upper_bound - log_lower_bound + 1);
 
-                double factor = num_log_range;
-
-                for (int i = 0; i < (log_num_log) * factor; i++)
+                for (int i = 0; i < num_decades * steps_per_decade; i++)
                 {
-                    double x = Math.Pow(10,(int)log_lower_bound + (i / factor));
+                    double x = Math.Pow(10,(int)log_lower_bound + (i / steps_per_decade));
                     if (x == 0 && m_yViewMin == m_logLowerBound) // is needed because log10 gets confused if its small enough
                         x = m_logLowerBound * 100;
 
@@ -1111,14 +1108,14 @@ namespace DrateDex
 
             if (m_yScale_Log)
             {
-                ret.X = (float)(m_xViewMin + x * (double)(m_xViewMax - m_xViewMin) / r.Width);
+                ret.X = (float)(m_xViewMin + x * (m_xViewMax - m_xViewMin) / r.Width);
                 double mod_log = (-((double)(y - r.Height) / r.Height)) * (Math.Log10(m_yViewMax) - Math.Log10(m_yViewMin)) + Math.Log10(m_yViewMin);
                 ret.Y = (float)Math.Pow(10, mod_log);
 
             }
             else
             {
-                ret.X = (float)(m_xViewMin + x * (double)(m_xViewMax - m_xViewMin) / r.Width);
+                ret.X = (float)(m_xViewMin + x * (m_xViewMax - m_xViewMin) / r.Width);
                 ret.Y = (float)(m_yViewMin + (r.Height - y) * (m_yViewMax - m_yViewMin) / r.Height);
             }
 
@@ -1454,7 +1451,6 @@ namespace DrateDex
                                 int p1x = (int)((x - m_xViewMin - (bar_width / 2)) * rect.Width / (m_xViewMax - m_xViewMin));
                                 int p1y = (int)((m_yViewMax - y) * rect.Height / (m_yViewMax - m_yViewMin));
 
-                                int p2x = p1x; // point with same x, just another y
                                 int p2y = (int)((m_yViewMax - 0) * rect.Height / (m_yViewMax - m_yViewMin));
 
                                 gr.FillRectangle(new SolidBrush(m_plots[0].m_color), p1x, p1y, bw, p2y-p1y);
@@ -1503,9 +1499,8 @@ namespace DrateDex
         /// </summary>
         protected override void OnMouseWheel(MouseEventArgs e)
         {
-            int scroll = e.Delta;
             bool zoom = false;
-            if (scroll > 0)
+            if (e.Delta > 0)
                 zoom = true;
 
             Point p = Control.MousePosition;
@@ -1519,8 +1514,6 @@ namespace DrateDex
                 }
                 ctrl = ctrl.Parent;
             } while (ctrl != null && ctrl != this);
-
-            Point pp = chartArea.PointToClient(p);
 
             double xRange = m_xViewMax - m_xViewMin;
             double yRange = m_yViewMax - m_yViewMin;
@@ -1646,22 +1639,15 @@ namespace DrateDex
         {
             if (m_bMousePressedMiddle || m_bMousePressedRight)
             {
-                int new_x = e.X;
-                int new_y = e.Y;
-
                 PointF p1 = screenToRealCoords(m_iMousePos_X, m_iMousePos_Y);
-                PointF p2 = screenToRealCoords(new_x, new_y);
+                PointF p2 = screenToRealCoords(e.X, e.Y);
 
                 double x_diff = p1.X - p2.X;
                 double y_diff = p1.Y - p2.Y;
                 if (m_yScale_Log)
                 {
-                    y_diff = Math.Log10((double)p1.Y) - Math.Log10((double)p2.Y);
+                    y_diff = Math.Log10(p1.Y) - Math.Log10(p2.Y);
                 }
-
-                double y_range = m_yViewMax - m_yViewMin;
-                double x_range = m_xViewMax - m_xViewMin;
-                Rectangle r = chartArea.ClientRectangle;
 
                 m_xViewMin += x_diff;
                 m_xViewMax += x_diff;
@@ -1723,10 +1709,7 @@ namespace DrateDex
             {
                 foreach (double y in m_yMarkers)
                 {
-                    Rectangle cA_rect = chartArea.Bounds;
-                    Rectangle yA_rect = yAxisBox.Bounds;
-
-                    int y_screen = yA_rect.Width;
+                    int axis_width = yAxisBox.Bounds.Width;
 
                     string text = Math.Round(y, 2).ToString();
                     if (Math.Abs(y) < 0.01 && y != 0)
@@ -1739,7 +1722,7 @@ namespace DrateDex
 
                     if (!m_bShowGridHor)
                     {
-                        g.DrawLine(new Pen(m_ColorAxis), new Point(y_screen - 5, pointToScreenCoords(0, y).Y), new Point(y_screen - 20, pointToScreenCoords(0, y).Y));
+                        g.DrawLine(new Pen(m_ColorAxis), new Point(axis_width - 5, pointToScreenCoords(0, y).Y), new Point(axis_width - 20, pointToScreenCoords(0, y).Y));
                     }
                 }
             }
@@ -1779,13 +1762,11 @@ namespace DrateDex
                 {
                     for (int j = 0; j < m_dataPlotsNum; j++)
                     {
-                        Color drawColor = m_plots[j].m_color;
                         int data_size = m_plots[j].m_data.Length;
 
                         for (int i = 0; i < data_size; i++)
                         {
                             double x1 = m_plots[j].m_data[i].X;
-                            double y1 = m_plots[j].m_data[i].Y;
                             if (first)
                             {
                                 xmin = x1;
@@ -1833,7 +1814,6 @@ namespace DrateDex
                 {
                     for (int j = 0; j < m_dataPlotsNum; j++)
                     {
-                        Color drawColor = m_plots[j].m_color;
                         int data_size = m_plots[j].m_data.Length;
 
                         for (int i = 0; i < data_size; i++)
