@@ -22,7 +22,7 @@ namespace DrateDex
         /// colours. It is indexed with i % Count, so it must never be left empty or those calls
         /// divide by zero.
         /// </summary>
-        List<Color> defaulColors = new List<Color>();
+        List<Color> defaultColors = new List<Color>();
 
         public ViewMode m_ViewMode;
         public bool m_yScale_Log;
@@ -529,7 +529,7 @@ namespace DrateDex
                 int i = 0;
                 foreach (PointF[] f in data)
                 {
-                    ChiChart_Plot p = new ChiChart_Plot("Plot" + (i + 1).ToString(), defaulColors[i%defaulColors.Count], data[i], ChiChart_LineStyle.Line, ChiChart_PointStyle.None, 3);
+                    ChiChart_Plot p = new ChiChart_Plot("Plot" + (i + 1).ToString(), defaultColors[i%defaultColors.Count], data[i], ChiChart_LineStyle.Line, ChiChart_PointStyle.None, 3);
                     m_plots.Add(p);
                     i++;
                 }
@@ -580,7 +580,7 @@ namespace DrateDex
                 int i = 0;
                 foreach (string s in names)
                 {
-                    m_plots.Add(new ChiChart_Plot(s, defaulColors[i%defaulColors.Count], ChiChart_LineStyle.Line, ChiChart_PointStyle.None, 3));
+                    m_plots.Add(new ChiChart_Plot(s, defaultColors[i%defaultColors.Count], ChiChart_LineStyle.Line, ChiChart_PointStyle.None, 3));
                     i++;
                 }
             }
@@ -674,17 +674,17 @@ namespace DrateDex
         }
 
         /// <summary>
-        /// defaulColors must be filled before anything else can call setData or setNames. The title
+        /// defaultColors must be filled before anything else can call setData or setNames. The title
         /// text and the log floor set here are later used by draw().
         /// </summary>
         public SimpleChart()
         {
-            defaulColors = new List<Color>();
-            defaulColors.Add(Color.Red);
-            defaulColors.Add(Color.Blue);
-            defaulColors.Add(Color.Green);
-            defaulColors.Add(Color.Purple);
-            defaulColors.Add(Color.Orange);
+            defaultColors = new List<Color>();
+            defaultColors.Add(Color.Red);
+            defaultColors.Add(Color.Blue);
+            defaultColors.Add(Color.Green);
+            defaultColors.Add(Color.Purple);
+            defaultColors.Add(Color.Orange);
 
             m_dataFilled = false;
             InitializeComponent();
