@@ -52,8 +52,8 @@ namespace RenbeliaDebugView
                 // line, the y rows, then names, modes, title, horizontal cursors and vertical
                 // cursors, each one line below a separator line.
                 string[] lines = File.ReadAllLines(dataFile);
-                string commaSign = ",";
-                string pointSign = ".";
+                string decimalSign = ",";
+                string replacedSign = ".";
                 try
                 {
 
@@ -66,20 +66,20 @@ namespace RenbeliaDebugView
                 }
                 catch (Exception)
                 {
-                    commaSign = ".";
-                    pointSign = ",";
+                    decimalSign = ".";
+                    replacedSign = ",";
                 }
 
-                List<string> dwLines = new List<string>();
+                List<string> convertedLines = new List<string>();
 
                 foreach (string tmp in lines)
                 {
                     // Replaces every occurrence on the line, so a name or title containing the
                     // replaced character is altered too.
-                    dwLines.Add(tmp.Replace(pointSign, commaSign));
+                    convertedLines.Add(tmp.Replace(replacedSign, decimalSign));
                 }
 
-                lines = dwLines.ToArray();
+                lines = convertedLines.ToArray();
 
                 if (lines.Length > 1)
                 {
@@ -191,7 +191,7 @@ namespace RenbeliaDebugView
 
         #endregion CONSTRUCTORS
 
-        #region FUNTIONS
+        #region FUNCTIONS
 
         /// <summary>
         /// Rebuilds the chart from scratch, so repeated calls never duplicate plots or cursors.
@@ -246,12 +246,12 @@ namespace RenbeliaDebugView
                 for (int i = 0; i < horCursors.Count; i++)
                 {
                     // true marks a horizontal cursor, false below a vertical one.
-                    simpleChart1.addCursor((double)horCursors[i], true, Color.Orange);
+                    simpleChart1.addCursor(horCursors[i], true, Color.Orange);
                 }
 
                 for (int i = 0; i < vertCursors.Count; i++)
                 {
-                    simpleChart1.addCursor((double)vertCursors[i], false, Color.Orange);
+                    simpleChart1.addCursor(vertCursors[i], false, Color.Orange);
                 }
                 // Refresh alone repaints the control; draw is also called so the chart contents
                 // are rendered.
